@@ -126,7 +126,7 @@ namespace UnityEngine
 		{
 			hit = default;
 			float best = float.MaxValue;
-			foreach (var c in Host.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.comps.OfType<BoxCollider> ()).Where (c => c.enabled)) {
+			foreach (var c in Host.Live<BoxCollider> ().Where (c => c.enabled)) {
 				var p = origin - c.transform.position;
 				float[] o = { p.x, p.y, p.z }, d = { direction.x, direction.y, direction.z };
 				float near = 0, far = best;
@@ -169,7 +169,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = dt;
 			time += dt;
-			var live = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.comps.OfType<MonoBehaviour> ()).ToList ();
+			var live = Live<MonoBehaviour> ().ToList ();
 			foreach (var b in live.Where (b => !b.awoke)) {
 				b.awoke = true;
 				Call (b, "Awake");
@@ -192,6 +192,9 @@ namespace UnityEngine
 			else
 				coroutines.Remove (c);
 		}
+
+		// The components of type T on the scene's active objects.
+		internal static IEnumerable<T> Live<T> () => objects.Where (o => o.activeInHierarchy).SelectMany (o => o.comps.OfType<T> ());
 
 		static void Call (MonoBehaviour b, string name) => b.GetType ().GetMethod (name, all)?.Invoke (b, null);
 	}
