@@ -37,6 +37,7 @@ public class GvrTimmer : MonoBehaviour
                 Bg.SetActive(false);
                 laugh.SetActive(true);
                 StartCoroutine("nextlevel");
+                gvrstatus=false;
 			}
 		}
         

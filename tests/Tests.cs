@@ -53,9 +53,12 @@ public class Tests {
 		Run (4);
 		Assert.NotNull (GameObject.FindGameObjectWithTag ("Player"));
 		SceneManager.LoadScene ("Menu");
+		int clicks = 0;
+		Example.quit.GVRclick.AddListener (() => clicks++);
 		Example.quit.GVROnButton ();
 		Run (8.2f);
 		Assert.True (Host.quit);
+		Assert.Equal (1, clicks);
 	}
 
 	[Fact]
