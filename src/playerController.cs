@@ -19,15 +19,15 @@ public class playerController : MonoBehaviour {
 		RaycastHit hit;
 		// Only the nearest collider is tested, so anything in front blocks the hand.
 		if (Physics.Raycast (transform.position, transform.forward, out hit) && hit.transform.GetComponent<hand>()!=null) {
-			hand he = hit.transform.GetComponent<hand> ();
-			he.Onhit ();
-			broom.hit (he.transform.position);
-			if (he.activehand == "Close") {
+			hand target = hit.transform.GetComponent<hand> ();
+			target.Onhit ();
+			broom.hit (target.transform.position);
+			if (target.activehand == "Close") {
 				Debug.Log ("close");
 				gamecontrol.gametimer -= random;
 				Debug.Log (random);
 			}
-			if (he.activehand == "open") {
+			if (target.activehand == "open") {
 				Debug.Log ("Open");
 				score += 1;
 			}
